@@ -20,6 +20,8 @@ namespace SGSBillBoard.Context
         {
         }
 
+        public DbSet<Score> Scores { get; set; }
+
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             // Table names stay singular, so the Score entity maps to table Score rather than
