@@ -48,12 +48,12 @@ namespace SGSBillBoard.Context
             Player player3 = new Player() { Name = "Carol", Department = "RTP" };
             Score score3 = new Score()
             {
-                Player = player2,
+                Player = player3,
                 IsWinner = false,
                 IsShowFirst = true,
                 Session = session1,
-                Chief = chief2,
-                Vice = vice2
+                Chief = chief3,
+                Vice = vice3
             };
 
             // Adding a score also adds its Player, Session and Fighters, because Entity Framework
